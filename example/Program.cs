@@ -12,15 +12,14 @@ if (args.Length < 2)
     return;
 }
 string Switch(string name) => Array.IndexOf(args, name) is var i && i < 0 ? null : args[i + 1];
-var context = args[^2];
+var (context, host, console, build, sku) = (args[^2], Switch(CommandLine.SetHinterlandMachine), Switch(CommandLine.SetBuildConsole), Switch(CommandLine.SetBuildIdentity), Switch(CommandLine.SetBuildSku));
+var fields = new JsonSerializerOptions { IncludeFields = true };
 
 void Send<TServer>(U.MessageBase message, string endpoint)
 {
-    message.ConsoleAddress = Switch(CommandLine.SetBuildConsole);
-    message.BuildIdentity = Switch(CommandLine.SetBuildIdentity);
-    message.BuildSku = Switch(CommandLine.SetBuildSku);
-    var json = JsonSerializer.Serialize(message, message.GetType(), new JsonSerializerOptions { IncludeFields = true });
-    Console.WriteLine($"http://{Switch(CommandLine.SetHinterlandMachine)}:{ServerConstants.Port}{Web.Root}{endpoint} {json}");
+    (message.ConsoleAddress, message.BuildIdentity, message.BuildSku) = (console, build, sku);
+    var json = JsonSerializer.Serialize(message, message.GetType(), fields);
+    Console.WriteLine($"http://{host}:{ServerConstants.Port}{Web.Root}{endpoint} {json}");
     Console.WriteLine("  server twin: " + JsonSerializer.Serialize(JsonSerializer.Deserialize<TServer>(json)));
 }
 
