@@ -2,7 +2,6 @@
 using System;
 using System.Text.Json;
 using Hinterland;
-using Hinterland.Messages.Server.Xbox;
 using S = Hinterland.Messages.Server.Xbox;
 using U = Hinterland.Messages.Unity;
 
@@ -19,7 +18,7 @@ void Send<TServer>(U.MessageBase message, string endpoint)
 {
     (message.ConsoleAddress, message.BuildIdentity, message.BuildSku) = (console, build, sku);
     var json = JsonSerializer.Serialize(message, message.GetType(), fields);
-    Console.WriteLine($"http://{host}:{ServerConstants.Port}{Web.Root}{endpoint} {json}");
+    Console.WriteLine($"http://{host}:{ServerConstants.Port}{S.Web.Root}{endpoint} {json}");
     Console.WriteLine("  server twin: " + JsonSerializer.Serialize(JsonSerializer.Deserialize<TServer>(json)));
 }
 

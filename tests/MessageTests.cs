@@ -1,6 +1,5 @@
 using System;
 using System.Text.Json;
-using Hinterland.Messages.Server.Xbox;
 using Xunit;
 using S = Hinterland.Messages.Server.Xbox;
 using U = Hinterland.Messages.Unity.Xbox;
@@ -31,6 +30,6 @@ public class MessageTests
             Assert.Equal(field.GetValue(sent), server.GetProperty(field.Name).GetValue(twin));
             Assert.Equal(field.GetValue(sent), field.GetValue(back));
         }
-        Assert.Equal(path, Web.Root + endpoint);
+        Assert.Equal(path, S.Web.Root + endpoint);
     }
 }
