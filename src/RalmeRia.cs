@@ -49,7 +49,7 @@ namespace Hinterland.Messages.Unity.Xbox
     {
         public string Context;
         /// <summary>
-        /// Whole seconds; the shown code sets no range and does not check zero or negative values.
+        /// Whole seconds; no range is set, and zero or negative values are not checked.
         /// </summary>
         public int LengthInSeconds;
     }
